@@ -60,6 +60,60 @@ namespace BelbeVia
 		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
 		[DispId(0x60030006)]
 		public virtual extern void Dial();
+		[DispId(7)]
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern bool Connect([In, Optional, DefaultParameterValue("")]  string pAddressee, [In, Optional, DefaultParameterValue("")]  string pUserData);
+		[DispId(8)]
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern void Disconnect();
+		[DispId(9)]
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern void ResetLine();
+		[DispId(11)]
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern void InitConnectivity([In, Optional, DefaultParameterValue("127.0.0.1")]  string pAddressee, [In, Optional, DefaultParameterValue(null)]  string pUserData);
+		[DispId(13)]
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern void UnInitConnectivity();
+		[DispId(10)]
+		public virtual extern int ConnectivityStatus
+		{
+			[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+			get;
+		}
+		[DispId(1)]
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern void SetBearerCapability(int BearerCapability);
+		[DispId(2)]
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern int GetBearerCapability();
+		[DispId(3)]
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern void SetModeId(string rModeId);
+		[DispId(4)]
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern string GetModeId();
+		[DispId(5)]
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern void SetLineType(int LineType);
+		[DispId(6)]
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern int GetLineType();
+		[DispId(12)]
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern object GetRejectInfo();
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern void add_LineOn(__Dial_LineOnEventHandler pHandler);
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern void remove_LineOn(__Dial_LineOnEventHandler pHandler);
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern void add_LineOff(__Dial_LineOffEventHandler pHandler);
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern void remove_LineOff(__Dial_LineOffEventHandler pHandler);
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern void add_LineError(__Dial_LineErrorEventHandler pHandler);
+		[MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+		public virtual extern void remove_LineError(__Dial_LineErrorEventHandler pHandler);
 	}
 
 	[ComVisible(false)]

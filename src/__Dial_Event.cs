@@ -2,10 +2,7 @@
 
 namespace BelbeVia
 {
-	internal delegate void __Dial_LineOnEventHandler();
-	internal delegate void __Dial_LineOffEventHandler();
-	internal delegate void __Dial_LineErrorEventHandler(int Code, string pDescription);
-
+	[System.Runtime.InteropServices.ComEventInterface(typeof(__Dial), typeof(__Dial_EventProvider))]
 	internal interface __Dial_Event
 	{
 		// Methods:

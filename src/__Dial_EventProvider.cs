@@ -181,6 +181,27 @@ namespace BelbeVia
 			m_ConnectionPointContainer = (IConnectionPointContainer) pUnkCP;
 		}
 
+		void Finalize()
+		{
+			System.Threading.Monitor.Enter(this);
+			try
+			{
+				if (m_ConnectionPoint != null)
+				{
+					foreach (__Dial_SinkHelper pSink in m_aEventSinkHelpers)
+						m_ConnectionPoint.Unadvise(pSink.m_dwCookie);
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(m_ConnectionPoint);
+				}
+			}
+			catch (System.Exception)
+			{
+			}
+			finally
+			{
+				System.Threading.Monitor.Exit(this);
+			}
+		}
+
 		public void Dispose()
 		{
 			Finalize();
