@@ -14,7 +14,7 @@ namespace BelbeVia
 		ErrOnLine
 	}
 
-	[ComImport, TypeLibType((short)4304), Guid("39719465-FCC4-11D2-8D0E-004005372344")]
+	[ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden), Guid("39719465-FCC4-11D2-8D0E-004005372344")]
 	public interface _Dial
 	{
 		/// <summary>
@@ -32,7 +32,7 @@ namespace BelbeVia
 		void Dial();
 	}
 
-	[ComImport, TypeLibType((short)4240), Guid("39719467-FCC4-11D2-8D0E-004005372344"), InterfaceType((short)2)]
+	[ComImport, TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FHidden), Guid("39719467-FCC4-11D2-8D0E-004005372344"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
 	public interface __Dial
 	{
 		/// <summary>
@@ -47,7 +47,7 @@ namespace BelbeVia
 		void LineError();
 	}
 
-	[ComImport, TypeLibType((short)0x20), ClassInterface((short)0), Guid("53BC04CD-C03B-11D2-8D0E-004005372344"), ComSourceInterfaces("BelbeVia.__Dial\0\0")]
+	[ComImport, TypeLibType(TypeLibTypeFlags.FControl), ClassInterface(ClassInterfaceType.None), Guid("53BC04CD-C03B-11D2-8D0E-004005372344"), ComSourceInterfaces("BelbeVia.__Dial\0\0")]
 	public class DialClass : _Dial, Dial, __Dial_Event
 	{
 		[DispId(-552)]
