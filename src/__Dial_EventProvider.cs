@@ -11,13 +11,9 @@ namespace BelbeVia
 		private IConnectionPoint m_ConnectionPoint;
 		private void Init()
 		{
-			IConnectionPoint pCP = null;
-			{
-				System.Guid g = new System.Guid(0x39719467, 0xFCC4, 0x11D2, 0x8D, 0x0E, 0x00, 0x40, 0x05, 0x37, 0x23, 0x44);
-				m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
-				m_ConnectionPoint = (IConnectionPoint) pCP;
-				m_aEventSinkHelpers = new System.Collections.ArrayList();
-			}
+			System.Guid g = new System.Guid(0x39719467, 0xFCC4, 0x11D2, 0x8D, 0x0E, 0x00, 0x40, 0x05, 0x37, 0x23, 0x44);
+			m_ConnectionPointContainer.FindConnectionPoint(ref g, out m_ConnectionPoint);
+			m_aEventSinkHelpers = new System.Collections.ArrayList();
 		}
 
 		public void add_LineOn(__Dial_LineOnEventHandler pHandler)
@@ -28,11 +24,9 @@ namespace BelbeVia
 				if (m_ConnectionPoint == null)
 				Init();
 				__Dial_SinkHelper pSink = new __Dial_SinkHelper();
-				int dwCookie = 0;
-				m_ConnectionPoint.Advise(pSink, out dwCookie);
-				pSink.m_dwCookie = dwCookie;
+				m_ConnectionPoint.Advise(pSink, out pSink.m_dwCookie);
 				pSink.m_LineOnDelegate = pHandler;
-				m_aEventSinkHelpers.Add((object) pSink);
+				m_aEventSinkHelpers.Add(pSink);
 			}
 			finally
 			{
@@ -80,11 +74,9 @@ namespace BelbeVia
 				if (m_ConnectionPoint == null)
 				Init();
 				__Dial_SinkHelper pSink = new __Dial_SinkHelper();
-				int dwCookie = 0;
-				m_ConnectionPoint.Advise(pSink, out dwCookie);
-				pSink.m_dwCookie = dwCookie;
+				m_ConnectionPoint.Advise(pSink, out pSink.m_dwCookie);
 				pSink.m_LineOffDelegate = pHandler;
-				m_aEventSinkHelpers.Add((object) pSink);
+				m_aEventSinkHelpers.Add(pSink);
 			}
 			finally
 			{
@@ -132,11 +124,9 @@ namespace BelbeVia
 				if (m_ConnectionPoint == null)
 				Init();
 				__Dial_SinkHelper pSink = new __Dial_SinkHelper();
-				int dwCookie = 0;
-				m_ConnectionPoint.Advise(pSink, out dwCookie);
-				pSink.m_dwCookie = dwCookie;
+				m_ConnectionPoint.Advise(pSink, out pSink.m_dwCookie);
 				pSink.m_LineErrorDelegate = pHandler;
-				m_aEventSinkHelpers.Add((object) pSink);
+				m_aEventSinkHelpers.Add(pSink);
 			}
 			finally
 			{
